@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class SampleInfo : MonoBehaviour
+{
+	void OnGUI ()
+	{
+		// Immediate-mode GUI, redrawn on every OnGUI call; Begin and End calls must pair.
+		GUILayout.Label("iTween can spin, shake, punch, move, handle audio, fade color and transparency \nand much more with each task needing only one line of code.");
+
+		GUILayout.BeginHorizontal();
+			GUILayout.Label("iTween works with C#, JavaScript and Boo. For full documentation and examples visit:");
+			// Button returns true on the click frame, opening the page in the browser.
+			if(GUILayout.Button("http://itween.pixelplacement.com"))
+				Application.OpenURL("http://itween.pixelplacement.com");
+		GUILayout.EndHorizontal();
+	}
+}
