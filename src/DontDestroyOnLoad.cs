@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps this object alive across scenes. The check is "more than 2" because FindObjectsOfType
-/// counts every instance, including this one.
+/// Keeps this object alive across scenes. FindObjectsOfType counts every instance, including this
+/// one, so more than 1 means a copy is already kept and this one goes.
 /// </summary>
 public class DontDestroyOnLoad : MonoBehaviour {
 	// Use this for initialization
 	void Awake() {
 		DontDestroyOnLoad(this.gameObject);
-		if (FindObjectsOfType(typeof(DontDestroyOnLoad)).Length > 2) {
+		if (FindObjectsOfType(typeof(DontDestroyOnLoad)).Length > 1) {
 			Debug.Log("More than 1");
 			Destroy(this.gameObject);
 		}

@@ -84,6 +84,7 @@ public class GetLink : MonoBehaviour {
 			Links ("Image", 7, "Url");
 			Links ("Dialog", 7, "BannerImageUrl");
 			Links ("Dialog", 7, "BannerStoreUrl");
+			Links ("Game", 7, "Url");
 		}
 	}
 		

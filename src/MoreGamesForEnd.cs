@@ -19,7 +19,7 @@ public class MoreGamesForEnd : MonoBehaviour
 	void Awake()
 	{
 		// A disabled icon still counts, because number++ below runs anyway.
-		if(PlayerPrefs.GetString("CanshowCustomPopup")=="NO" || PlayerPrefs.GetInt("RemoveAds")!=0)
+		if(PlayerPrefs.GetString("CanshowPromotionIcons")=="NO" || PlayerPrefs.GetInt("RemoveAds")!=0)
 		{
 			gameObject.SetActive(false);
 		}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Screen orientation, which picks the promotion banner images.
+/// </summary>
+public enum ResolutionType
+{
+	Portrait,
+	LandScape
+}
