@@ -51,6 +51,37 @@ public class AdTests : GameTest
 	}
 
 	[Theory]
+	[InlineData("RemoveAds")]
+	[InlineData("watched")]
+	public void ItemsOpenAtOnceWhenAdFreeOrAlreadyWatched(string key)
+	{
+		PlayerPrefs.SetInt(key == "RemoveAds" ? key : "spray", 1);
+		foreach (string item in new[] { "dress", "stage video", "gloves" }) PlayerPrefs.SetInt(item, key == "RemoveAds" ? 0 : 1);
+		GameObject spray = null, dress = null, gloves = null;
+		Button stage = null;
+		Scene(3, () =>
+		{
+			VideoHandler();
+			spray = Obj("spray");
+			spray.AddComponent<Drag_Asf>();
+			spray.AddComponent<AdsPanelManager>().videoButton = Obj("videoicon", 0, 0, spray);
+			dress = Obj("dress");
+			dress.AddComponent<tk2dButton>();
+			dress.AddComponent<WatchVideoHandler>();
+			Obj("video icon", 0, 0, dress);
+			stage = Add<Button>("stage");
+			Add<WatchVideoHandlerForUIButton>("stage video", 0, 0, stage.gameObject);
+			gloves = Obj("gloves");
+			gloves.AddComponent<Drag_Asf>();
+			gloves.AddComponent<WatchVideoHandlerUtility>().videoButton = Obj("glove badge");
+		});
+		Host.Frame();
+		Assert.True(spray.GetComponent<Drag_Asf>().enabled && dress.GetComponent<tk2dButton>().enabled);
+		Assert.True(stage.enabled && gloves.GetComponent<Drag_Asf>().enabled);
+		foreach (string badge in new[] { "videoicon", "video icon", "stage video", "glove badge" }) Assert.Null(GameObject.Find(badge));
+	}
+
+	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
 	public void WithNoVideoTheNoAdsOrNoInternetPanelOpens(bool online)

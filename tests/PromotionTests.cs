@@ -17,6 +17,7 @@ public class PromotionTests : GameTest
 		Assert.Equal("https://promo.example/img/bottom2.png", PlayerPrefs.GetString("PortraitBottomBanner2ImageUrl"));
 		Assert.Equal("https://promo.example/store/dialog7", PlayerPrefs.GetString("Dialog7BannerStoreUrl"));
 
+		PlayerPrefs.SetString("Dialog3BannerStoreUrl", GetLink.myRatingUrl);
 		CheckLink links = null;
 		Image endIcon = null, dialogBanner = null;
 		Scene(1, () =>
@@ -39,7 +40,7 @@ public class PromotionTests : GameTest
 		endIcon.GetComponent<MoreGamesForEnd>().ImageClicked();
 		Assert.Equal("https://promo.example/store/game2", Host.OpenedUrl);
 		dialogBanner.GetComponent<DialogueBanners>().ImageClicked();
-		Assert.Equal("https://promo.example/store/dialog3", Host.OpenedUrl);
+		Assert.Equal("https://promo.example/store/dialog7", Host.OpenedUrl);
 		Host.Run(1);
 		Assert.False(GameObject.Find("AdMob").GetComponent<GoogleMobileAdsDemoScript>().bannerShown);
 		Assert.True(links.moreGames.activeSelf && !links.promotionBanner.activeSelf);

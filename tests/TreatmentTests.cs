@@ -55,6 +55,7 @@ public class TreatmentTests : GameTest
 			icon.indicator = Add<SpriteRenderer>("glow").gameObject;
 			drag = cotton.AddComponent<bottleDraging>();
 			drag.dontDetectCollision = true;
+			drag.particle = Add<ParticleSystem>("fluff");
 			drag.clampValues = true;
 			drag.SendMessageOnMouseDown = drag.SendMessageOnMouseUp = true;
 			drag.targetMouseUpDown = cotton;
@@ -71,6 +72,7 @@ public class TreatmentTests : GameTest
 		Host.Touch(new Vector2(0.3f, 0.3f), TouchPhase.Began);
 		Host.Frame();
 		Assert.Same(used, sprite.sprite);
+		Assert.True(drag.particle.isPlaying);
 		Assert.True(GameObject.Find("glow").GetComponent<SpriteRenderer>().enabled);
 		Assert.Equal(1.85f, pupil.transform.position.y, 3);
 		Host.Touch(new Vector2(3, -3), TouchPhase.Moved);
@@ -80,6 +82,7 @@ public class TreatmentTests : GameTest
 		Host.Frame();
 		Assert.Equal(new Vector2(0.3f, 0.3f), (Vector2)drag.transform.position);
 		Assert.NotSame(used, sprite.sprite);
+		Assert.False(drag.particle.isPlaying);
 
 		drag.moveToMyPosition = true;
 		drag.mouseUpPos = new Vector3(0.2f, 0.4f, 0);
@@ -128,6 +131,36 @@ public class TreatmentTests : GameTest
 		Assert.Same(mom.lips[(int)LipAnim.Ouch], lips.sprite);
 		Host.Run(2.1f);
 		Assert.Same(mom.lips[(int)LipAnim.Smile], lips.sprite);
+	}
+
+	[Fact]
+	public void TriggerTargetsHideThemselvesAndStepOnAfterTheirTime()
+	{
+		ParticleSystem[] particles = null;
+		GameObject probe = null, belly = null, gel = null, next = null;
+		Scene(4, () =>
+		{
+			Sounds();
+			particles = Particles();
+			probe = Obj("probe", 5, 5);
+			probe.AddComponent<BoxCollider2D>().isTrigger = true;
+			belly = Obj("belly");
+			belly.AddComponent<BoxCollider2D>();
+			belly.AddComponent<collisionDetectorHa>().ObjectToBeActivate = new[] { gel = Obj("gel", 0, 0, null, false) };
+			NexTObjectToActivate_ha step = gel.AddComponent<NexTObjectToActivate_ha>();
+			step.nextObjectCallOnCollider = true;
+			step.invokeTime = 0.5f;
+			step.CurrentObjectOff = probe;
+			step.NextObject = next = Obj("screen", 0, 0, null, false);
+		});
+		Host.Frame();
+		probe.transform.position = Vector3.zero;
+		Host.Frame();
+		Assert.False(belly.activeSelf);
+		Assert.True(gel.activeSelf && Playing(SoundName.dragdrop));
+		Host.Run(0.6f);
+		Assert.True(next.activeSelf && !probe.activeSelf);
+		Assert.Equal(-2.5f, particles[1].transform.position.x);
 	}
 
 	[Fact]
