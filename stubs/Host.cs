@@ -37,6 +37,7 @@ namespace EngineHost
 			Application.lastUrl = null;
 			Application.quit = false;
 			Application.reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+			Environment.SetEnvironmentVariable("WWW_BASE_URL", null);
 			Exceptions.Clear();
 			Ads.Clear();
 			iTweenPath.paths.Clear();

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -113,10 +114,23 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type);
+			if (c is MonoBehaviour) Serialized(c);
 			c.gameObject = this;
 			components.Add(c);
 			if (c is MonoBehaviour b && Engine.building == null && activeInHierarchy) Engine.Wake(b);
 			return c;
+		}
+
+		/// <summary>As Unity's serializer leaves them: serialized strings, arrays and lists are never null.</summary>
+		static void Serialized(Component c)
+		{
+			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				if (f.GetValue(c) != null || f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
+				if (f.FieldType == typeof(string)) f.SetValue(c, "");
+				else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+				else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+			}
 		}
 
 		public void SendMessage(string methodName) { Engine.Send(this, methodName, false, null); }
