@@ -123,12 +123,12 @@ namespace UnityEngine
 			if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, "OnEnable");
 		}
 
-		/// <summary>The object became active in the hierarchy: Awake (first time) and OnEnable.</summary>
+		/// <summary>The object became active in the hierarchy: Awake (first time) and OnEnable. While a
+		/// scene is built, objects that have not woken wait for the end of the build.</summary>
 		internal static void Activate(GameObject g, bool down)
 		{
-			if (building != null) return;
 			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray())
-				if (!b.destroyed && g.activeInHierarchy) Wake(b);
+				if (!b.destroyed && g.activeInHierarchy && (building == null || b.awoken)) Wake(b);
 			if (down)
 				foreach (Transform c in g.transform.children.ToArray())
 					if (c.gameObject.activeSelf && !c.destroyed) Activate(c.gameObject, true);
@@ -137,7 +137,6 @@ namespace UnityEngine
 		/// <summary>The object stopped being active: OnDisable, and its behaviours' coroutines stop.</summary>
 		internal static void Deactivate(GameObject g)
 		{
-			if (building != null) return;
 			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray())
 			{
 				if (b.awoken && b.enabled && !b.destroyed) Call(b, "OnDisable");
@@ -149,7 +148,7 @@ namespace UnityEngine
 
 		internal static void Toggled(MonoBehaviour b)
 		{
-			if (building != null || !b.awoken || b.destroyed || !b.gameObject.activeInHierarchy) return;
+			if (!b.awoken || b.destroyed || !b.gameObject.activeInHierarchy) return;
 			Call(b, b.enabled ? "OnEnable" : "OnDisable");
 		}
 
@@ -206,7 +205,7 @@ namespace UnityEngine
 			return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
 		}
 
-		internal static IEnumerable<T> Active<T>()
+		internal static List<T> Active<T>()
 		{
 			return objects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components)
 				.Where(c => !c.destroyed && (!(c is Behaviour b) || b.enabled)).OfType<T>().ToList();
@@ -274,37 +273,37 @@ namespace UnityEngine
 		static void Overlaps()
 		{
 			HashSet<(Component, Component)> now = new HashSet<(Component, Component)>();
-			List<Collider2D> flat = Active<Collider2D>().ToList();
-			for (int i = 0; i < flat.Count; i++)
-				for (int j = i + 1; j < flat.Count; j++)
+			Begun(Active<Collider2D>(), c => c.bounds, now, (a, b) =>
+			{
+				if (a.isTrigger || b.isTrigger)
 				{
-					Collider2D a = flat[i], b = flat[j];
-					if (a.gameObject == b.gameObject || !a.bounds.Intersects(b.bounds)) continue;
-					now.Add((a, b));
-					if (overlaps.Contains((a, b))) continue;
-					if (a.isTrigger || b.isTrigger)
-					{
-						SendAll(a.gameObject, "OnTriggerEnter2D", b);
-						SendAll(b.gameObject, "OnTriggerEnter2D", a);
-					}
-					else if (a.GetComponent<Rigidbody2D>() != null || b.GetComponent<Rigidbody2D>() != null)
-					{
-						SendAll(a.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject, collider = b });
-						SendAll(b.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject, collider = a });
-					}
+					SendAll(a.gameObject, "OnTriggerEnter2D", b);
+					SendAll(b.gameObject, "OnTriggerEnter2D", a);
 				}
-			List<BoxCollider> boxes = Active<BoxCollider>().ToList();
-			for (int i = 0; i < boxes.Count; i++)
-				for (int j = i + 1; j < boxes.Count; j++)
+				else if (a.GetComponent<Rigidbody2D>() != null || b.GetComponent<Rigidbody2D>() != null)
 				{
-					BoxCollider a = boxes[i], b = boxes[j];
-					if (a.gameObject == b.gameObject || !a.bounds.Intersects(b.bounds)) continue;
-					now.Add((a, b));
-					if (overlaps.Contains((a, b))) continue;
-					SendAll(a.gameObject, "OnCollisionEnter", new Collision { gameObject = b.gameObject });
-					SendAll(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
+					SendAll(a.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject, collider = b });
+					SendAll(b.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject, collider = a });
 				}
+			});
+			Begun(Active<BoxCollider>(), c => c.bounds, now, (a, b) =>
+			{
+				SendAll(a.gameObject, "OnCollisionEnter", new Collision { gameObject = b.gameObject });
+				SendAll(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
+			});
 			overlaps = now;
+		}
+
+		static void Begun<T>(List<T> colliders, Func<T, Bounds> bounds, HashSet<(Component, Component)> now, Action<T, T> begin) where T : Component
+		{
+			for (int i = 0; i < colliders.Count; i++)
+				for (int j = i + 1; j < colliders.Count; j++)
+				{
+					T a = colliders[i], b = colliders[j];
+					if (a.gameObject == b.gameObject || !bounds(a).Intersects(bounds(b))) continue;
+					now.Add((a, b));
+					if (!overlaps.Contains((a, b))) begin(a, b);
+				}
 		}
 
 		static void Kill(Object o)
