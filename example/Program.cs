@@ -79,14 +79,14 @@ static class Program
 		return Sprite.Create(new Texture2D(1, 1) { name = name }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
 	}
 
-	static void Camera()
+	static void MainCamera()
 	{
 		Obj("Main Camera").AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
 	}
 
 	static void Splash()
 	{
-		Camera();
+		MainCamera();
 		LoadMainMenuAfterTime splash = Obj("Splash").AddComponent<LoadMainMenuAfterTime>();
 		splash.nameOfSceneToLoad = "MainMenu";
 		splash.afterTime = 3;
@@ -123,7 +123,7 @@ static class Program
 
 	static void MainMenu()
 	{
-		Camera();
+		MainCamera();
 		GameObject menu = Obj("Menu");
 		GameObject hundred = Obj("hundred videos", 3, 4);
 		hundred.AddComponent<WatchVideo_100>().text = hundred.AddComponent<Text>();
@@ -153,7 +153,7 @@ static class Program
 
 	static void CharacterSelection()
 	{
-		Camera();
+		MainCamera();
 		Obj("PanelTEst").AddComponent<PanelTEst>();
 		Obj("home", -4, 6).AddComponent<BoxCollider2D>();
 		GameObject moms = Obj("MomSelection"), babies = Obj("BabySelection"), stages = Obj("SceneSelection");
@@ -184,7 +184,7 @@ static class Program
 
 	static void CheckUp()
 	{
-		Camera();
+		MainCamera();
 		Obj("SoundPlayer").AddComponent<SoundPlayer>().soundToPlay = SoundName.gameplay;
 		GameObject mom = Obj("Mom", 0, 2);
 		mom.AddComponent<SpriteRenderer>();
