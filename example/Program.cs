@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using EngineHost;
+using static EngineHost.Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -63,20 +64,6 @@ static class Program
 	{
 		Say((ok ? "ok: " : "FAILED: ") + what);
 		if (!ok) failures++;
-	}
-
-	static GameObject Obj(string name, float x = 0, float y = 0, GameObject parent = null, bool active = true)
-	{
-		GameObject g = new GameObject(name);
-		if (parent != null) g.transform.SetParent(parent.transform);
-		g.transform.position = new Vector3(x, y, 0);
-		g.SetActive(active);
-		return g;
-	}
-
-	static Sprite Blank(string name)
-	{
-		return Sprite.Create(new Texture2D(1, 1) { name = name }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
 	}
 
 	static void MainCamera()

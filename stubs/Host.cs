@@ -105,6 +105,22 @@ namespace EngineHost
 			target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 		}
 
+		/// <summary>A new object at a world point, under parent, active or not.</summary>
+		public static GameObject Obj(string name, float x = 0, float y = 0, GameObject parent = null, bool active = true)
+		{
+			GameObject g = new GameObject(name);
+			if (parent != null) g.transform.SetParent(parent.transform);
+			g.transform.position = new Vector3(x, y, 0);
+			g.SetActive(active);
+			return g;
+		}
+
+		/// <summary>A blank placeholder sprite, for the art that is not here.</summary>
+		public static Sprite Blank(string name)
+		{
+			return Sprite.Create(new Texture2D(1, 1) { name = name }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
+		}
+
 		public static string OpenedUrl { get { return Application.lastUrl; } }
 		public static bool Quitted { get { return Application.quit; } }
 		public static NetworkReachability Internet { set { Application.reachability = value; } }

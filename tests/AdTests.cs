@@ -1,4 +1,5 @@
 using EngineHost;
+using static EngineHost.Host;
 using OnePF;
 using UnityEngine;
 using UnityEngine.Advertisements;

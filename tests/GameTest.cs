@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using EngineHost;
+using static EngineHost.Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -54,23 +55,9 @@ public abstract class GameTest
 		};
 	}
 
-	protected static GameObject Obj(string name, float x = 0, float y = 0, GameObject parent = null, bool active = true)
-	{
-		GameObject g = new GameObject(name);
-		if (parent != null) g.transform.SetParent(parent.transform);
-		g.transform.position = new Vector3(x, y, 0);
-		g.SetActive(active);
-		return g;
-	}
-
 	protected static T Add<T>(string name, float x = 0, float y = 0, GameObject parent = null) where T : Component
 	{
 		return Obj(name, x, y, parent).AddComponent<T>();
-	}
-
-	protected static Sprite Blank(string name)
-	{
-		return Sprite.Create(new Texture2D(1, 1) { name = name }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
 	}
 
 	/// <summary>A SoundManager with an AudioSource for every SoundName.</summary>

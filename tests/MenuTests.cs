@@ -1,4 +1,5 @@
 using EngineHost;
+using static EngineHost.Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;

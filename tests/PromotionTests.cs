@@ -1,5 +1,6 @@
 using System.Text;
 using EngineHost;
+using static EngineHost.Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

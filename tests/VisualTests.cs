@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EngineHost;
+using static EngineHost.Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
