@@ -90,11 +90,6 @@ namespace UnityEngine
 			return components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
-		}
-
 		public T GetComponentInParent<T>()
 		{
 			for (Transform t = transform; t != null; t = t.parent)
@@ -209,8 +204,6 @@ namespace UnityEngine
 			get { return up == null ? local : up.position + local; }
 			set { local = up == null ? value : value - up.position; }
 		}
-
-		public Vector3 localPosition { get { return local; } set { local = value; } }
 
 		public Transform parent { get { return up; } set { SetParent(value); } }
 

@@ -38,8 +38,6 @@ namespace UnityEngine
 			return new byte[0];
 		}
 
-		public bool isDone { get { return download.IsCompleted; } }
-
 		internal void Wait() { download.Wait(); }
 
 		public string error { get { Wait(); return failure; } }
