@@ -167,6 +167,7 @@ static class Program
 		start.MomSelection = moms;
 		start.BabySelection = babies;
 		start.SceneSelection = stages;
+		Obj("ChartBoost").AddComponent<ChartBoostGeneric>().CallTypeName = ChartBoostGeneric.CallType.Selection;
 	}
 
 	static void CheckUp()

@@ -21,11 +21,10 @@ public class ChartBoostGeneric : MonoBehaviour
 		// Use this for initialization
 		void Awake ()
 		{
-				// Coming back from gameplay forces the GameEnd placement and clears the flag so it
-				// applies once.
+				// Coming back from gameplay forces the GameEnd placement; CheckisFromGamePlay clears the
+				// flag.
 				if (ProjectManager.isFromGamePlay) {
 						CallTypeName = CallType.GameEnd;
-						ProjectManager.isFromGamePlay = false;
 				}
 				// adMob must exist in the scene; the fallback paths below dereference it.
 				adMob = GameObject.Find ("AdMob");

@@ -8,9 +8,9 @@ public class ClickEvents_Asf : MonoBehaviour
 	public GameObject Bpframe2;
 	public GameObject bloodsample;
 	/// <summary>
-	/// Static, so the press count is shared by every instance and survives reloads of this object.
+	/// Presses of this cuff; a new visit starts again from zero.
 	/// </summary>
-	static int counter = 0;
+	int counter = 0;
 
 
 	private void BpClicked()

@@ -10,7 +10,7 @@ public class GoToSelection : MonoBehaviour {
 	
 	void GoToSelectionScene()
 	{
-		// Loads build index 3, so this depends on the build scene order.
-		Application.LoadLevel(3);
+		// Loads build index 2, the selection scene, so this depends on the build scene order.
+		Application.LoadLevel(2);
 	}
 }

@@ -105,12 +105,14 @@ public class SelectionScene : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Stores the choice in AppController.motherNumber before loading build index 3.
+	/// Stores the choice in AppController.motherNumber and as "MomSelected" before loading build
+	/// index 3.
 	/// </summary>
 	public void LoadLevel(int mamaNumber){
 		Debug.Log("Mama Number"+mamaNumber);
 
 		AppController.motherNumber = mamaNumber;
+		PlayerPrefs.SetInt("MomSelected", mamaNumber);
 		Application.LoadLevel(3);
 	}
 	

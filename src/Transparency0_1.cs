@@ -10,7 +10,7 @@ public class Transparency0_1 : MonoBehaviour {
 	public float increaseAlphaBy = 0.2f;
 	public float decreaseAlphaBy = 0.2f;
 	float r,g,b;
-	static float a;
+	float a;
 	public bool sendMessageOnCompletion;
 	public float sendMessageAftertime = 0.5f;
 	public GameObject target;

@@ -21,9 +21,12 @@ public class Utility {
 		return TouchPhase.Canceled;
 	}
 
+	/// <summary>
+	/// A tool whose collider is not there yet is not touched.
+	/// </summary>
 	public static bool isClicked_2D(BoxCollider2D collider)
 	{
-		return isTouched () && collider.OverlapPoint (getPositionVector2 ());
+		return isTouched () && collider != null && collider.OverlapPoint (getPositionVector2 ());
 	}
 
 	/// <summary>

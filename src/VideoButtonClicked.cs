@@ -31,6 +31,7 @@ public class VideoButtonClicked : MonoBehaviour {
 		{
 			GameObject.Find("home").GetComponent<BoxCollider2D>().enabled = true;
 		}
+		Camera.main.transform.position = buyButton;
 		gameObject.transform.parent.gameObject.SetActive (false);
 	}
 }

@@ -16,13 +16,16 @@ public class WatchVieo : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// With no video ready, the no-internet panel opens when the internet is unreachable and the
+	/// With no Unity Ads video, a ready Vungle video plays through ShowVungle on this object. With
+	/// neither, the no-internet panel opens when the internet is unreachable and the
 	/// no-ads panel otherwise.
 	/// </summary>
 	public void ShowRewardedAd()
 	{
 		if (Advertisement.IsReady ("rewardedVideo")) {
 			Advertisement.Show ("rewardedVideo", new ShowOptions { resultCallback = HandleShowResult });
+		} else if (Vungle.isAdvertAvailable ()) {
+			GetComponent<ShowVungle> ().ShowRewarded ();
 		} else {
 			NoVideoAvailable.videoNotAvailable = true;
 			if (Application.internetReachability == NetworkReachability.NotReachable) {

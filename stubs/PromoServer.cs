@@ -1,6 +1,6 @@
 // Stand-in for the studio's promotion server: on a loopback port it serves the plist config that
-// GetLink downloads (every key that the scripts read) and a blank 1x1 PNG for any other path, and
-// points WWW at itself.
+// GetLink downloads (every key that the scripts read) and a blank 2x2 PNG for any other path, so a
+// downloaded image differs from the 1x1 textures the scripts start with, and points WWW at itself.
 using System;
 using System.Text;
 
@@ -9,7 +9,7 @@ namespace EngineHost
 	public static class PromoServer
 	{
 		public static readonly byte[] BlankPng = Convert.FromBase64String(
-			"iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII=");
+			"iVBORw0KGgoAAAANSUhEUgAAAAIAAAACCAYAAABytg0kAAAAC0lEQVR4nGNgQAcAABIAAXfx+gAAAAAASUVORK5CYII=");
 
 		/// <summary>Store links are https://promo.example/store/KEY, images https://promo.example/img/KEY.png.</summary>
 		public static string Config()

@@ -14,7 +14,7 @@ public class AdTests : GameTest
 	public void LockedToolUnlocksAfterAFinishedVideo()
 	{
 		Advertisement.ready = true;
-		GameObject tool = null, target = null;
+		GameObject tool = null, target = null, gloves = null;
 		SpriteRenderer hand = null;
 		Scene(3, () =>
 		{
@@ -30,6 +30,11 @@ public class AdTests : GameTest
 			AdsPanelManager locked = tool.AddComponent<AdsPanelManager>();
 			locked.videoButton = Obj("videoicon", 2, 2, tool);
 			locked.handIndicator = (hand = Add<SpriteRenderer>("hand")).gameObject;
+			gloves = Obj("gloves", -2, -2);
+			gloves.AddComponent<BoxCollider>();
+			gloves.AddComponent<Drag_Asf>();
+			gloves.AddComponent<tk2dButton>().messageName = "EnableDragableCollider";
+			gloves.AddComponent<AdsPanelManager>().videoButton = Obj("video", -2, -2, gloves);
 		});
 		Host.Frame();
 		Assert.False(tool.GetComponent<Drag_object>().enabled || hand.enabled);
@@ -49,6 +54,17 @@ public class AdTests : GameTest
 		Host.Touch(new Vector2(3, 3), TouchPhase.Ended);
 		Host.Frame();
 		Assert.Equal(new Vector2(2, 2), (Vector2)tool.transform.position);
+
+		// An EnableDragableCollider tool is touched safely before its collider comes, then drags.
+		Host.Tap(new Vector2(-2, -2));
+		Host.Touch(new Vector2(-2, -2), TouchPhase.Began);
+		Host.Run(1);
+		Assert.Empty(Host.Exceptions);
+		Host.Touch(new Vector2(-2, -2), TouchPhase.Began);
+		Host.Frame();
+		Host.Touch(new Vector2(-1, -1), TouchPhase.Moved);
+		Host.Frame();
+		Assert.Equal(new Vector2(-1, -1), (Vector2)gloves.transform.position);
 	}
 
 	[Theory]
@@ -147,9 +163,10 @@ public class AdTests : GameTest
 		});
 		Host.Frame();
 		Assert.False(gloves.GetComponent<BoxCollider2D>().enabled || gloves.GetComponent<Drag_Asf>().enabled);
-		GameObject.Find("WatchVideoHandler").GetComponent<ShowVungle>().ShowRewarded();
+		gloves.SendMessage("WatchVideoCaller");
 		Host.Frame();
 		Assert.Contains("Vungle play rewarded", Host.Ads);
+		Assert.Null(GameObject.Find("NoAdsPanel"));
 		Assert.True(gloves.GetComponent<BoxCollider2D>().enabled && gloves.GetComponent<Drag_Asf>().enabled);
 		Assert.True(GameObject.Find("glove hand").GetComponent<SpriteRenderer>().enabled);
 		Assert.Equal(1, PlayerPrefs.GetInt("gloves"));
@@ -165,7 +182,7 @@ public class AdTests : GameTest
 		dialog.transform.Find("close").SendMessage("CloseDialgoueBox");
 		Assert.False(dialog.activeSelf);
 		Assert.True(home.enabled);
-		Camera.main.transform.position = Vector3.zero;
+		Assert.Equal(new Vector3(0, 0, -10), Camera.main.transform.position);
 		Host.Tap(new Vector2(1, 1));
 		Advertisement.ready = true;
 		Host.Tap(new Vector2(5, 20));
@@ -260,7 +277,7 @@ public class AdTests : GameTest
 		Interstitials(2, type, ready.Contains("AdMob"));
 		Assert.Equal(shown, Host.Ads.FindLast(line => line.Contains("show") || line.Contains("play")));
 		Assert.Single(Host.Ads, line => line.Contains("show") || line.Contains("play"));
-		Assert.False(ProjectManager.isFromGamePlay);
+		Assert.Equal(type == ChartBoostGeneric.CallType.None, ProjectManager.isFromGamePlay);
 	}
 
 	[Fact]
@@ -286,11 +303,14 @@ public class AdTests : GameTest
 	{
 		Scene(1, Store);
 		Host.Run(0.2f);
+		string failed = null;
+		OpenIABEventManager.purchaseFailedEvent += (code, message) => failed = message;
 		Time.timeScale = 0;
 		GameObject.Find("Buy").GetComponent<IAPCaller>().CallUnityIAP();
 		Assert.Equal(1, Time.timeScale);
 		Assert.Null(GameObject.Find("NoAdsPanel"));
 		Host.Run(0.2f);
+		Assert.Equal("Purchase of thispremium_pack was not paid", failed);
 		Assert.Equal(0, PlayerPrefs.GetInt("RemoveAds"));
 		Assert.Equal("", PlayerPrefs.GetString("ultrasound"));
 		Assert.NotNull(GameObject.Find("Buy"));

@@ -36,8 +36,8 @@ public class PromotionTests : GameTest
 		});
 		Host.Frame();
 		Host.Frame();
-		Assert.Equal(1, endIcon.overrideSprite.texture.width);
-		Assert.NotNull(dialogBanner.overrideSprite);
+		Assert.Equal(2, endIcon.overrideSprite.texture.width);
+		Assert.Equal(2, dialogBanner.overrideSprite.texture.height);
 		endIcon.GetComponent<MoreGamesForEnd>().ImageClicked();
 		Assert.Equal("https://promo.example/store/game2", Host.OpenedUrl);
 		dialogBanner.GetComponent<DialogueBanners>().ImageClicked();

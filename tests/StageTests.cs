@@ -149,13 +149,13 @@ public class StageTests : GameTest
 		Scene(1, () => Add<GoToSelection>("GoToSelection"));
 		GameObject.Find("GoToSelection").SendMessage("GoToSelectionScene");
 		Host.Frame();
-		Loaded("CheckUp");
+		Loaded("CharacterSelection");
 
 		SelectionScene moms = null;
 		Scene(2, () => moms = Add<SelectionScene>("SelectionScene"));
 		moms.LoadLevel(4);
 		Host.Frame();
-		Assert.Equal(4, AppController.motherNumber);
+		Assert.Equal(4, PlayerPrefs.GetInt("MomSelected"));
 		Loaded("CheckUp");
 
 		Scene(4, () =>

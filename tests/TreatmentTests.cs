@@ -168,7 +168,7 @@ public class TreatmentTests : GameTest
 	public void FourBloodPressurePressesOpenTheNextItem()
 	{
 		GameObject cuff = null, needle = null, frame1 = null, frame2 = null, sample = null;
-		Scene(3, () =>
+		void Visit() => Scene(3, () =>
 		{
 			cuff = Obj("cuff");
 			ClickEvents_Asf bp = cuff.AddComponent<ClickEvents_Asf>();
@@ -179,6 +179,11 @@ public class TreatmentTests : GameTest
 			frame2.AddComponent<BoxCollider2D>();
 			cuff.AddComponent<NexTObjectToActivate>().NextObject = sample = Obj("sample", 0, 0, null, false);
 		});
+		Visit();
+		Host.Frame();
+		cuff.SendMessage("BpClicked");
+		cuff.SendMessage("BpClicked");
+		Visit();
 		Host.Frame();
 		for (int press = 1; press <= 3; press++)
 		{
@@ -255,6 +260,17 @@ public class TreatmentTests : GameTest
 				fade.hasBarController = true;
 				fade.barController = bar;
 			}
+			for (int i = 3; i < 5; i++)
+			{
+				GameObject cream = Obj("cream" + i, 3 * i, 0);
+				cream.AddComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+				cream.AddComponent<BoxCollider2D>();
+				Transparency0_1 fill = cream.AddComponent<Transparency0_1>();
+				fill.transparencyFrom = Transparency.ZeroTo1;
+				fill.increaseAlphaBy = 0.4f;
+				fill.checkCollision = true;
+				fill.checkCollisionWith = "sponge";
+			}
 			icon = Obj("laser icon");
 			icon.AddComponent<ActivateNextIcon>().NextIcon = nextIcon = Obj("spray icon", 0, 0, null, false);
 		});
@@ -277,6 +293,9 @@ public class TreatmentTests : GameTest
 		Host.Frame();
 		Assert.True(nextIcon.activeSelf && !icon.activeSelf);
 		Assert.Null(GameObject.Find("Laser_Dust"));
+		Wipe(3);
+		Wipe(4);
+		Assert.Equal(0.4f, GameObject.Find("cream4").GetComponent<SpriteRenderer>().color.a, 3);
 	}
 
 	[Fact]
