@@ -231,16 +231,13 @@ public class AdTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("RemoveAds"));
 	}
 
-	static GoogleMobileAdsDemoScript Interstitials(int scene, ChartBoostGeneric.CallType type, bool adMobReady)
+	static void Interstitials(int scene, ChartBoostGeneric.CallType type, bool adMobReady)
 	{
-		GoogleMobileAdsDemoScript admob = null;
 		Scene(scene, () =>
 		{
-			admob = Add<GoogleMobileAdsDemoScript>("AdMob");
-			admob.interstitialReady = adMobReady;
+			Add<GoogleMobileAdsDemoScript>("AdMob").interstitialReady = adMobReady;
 			Add<ChartBoostGeneric>("Interstitial").CallTypeName = type;
 		});
-		return admob;
 	}
 
 	[Fact]

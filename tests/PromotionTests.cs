@@ -92,6 +92,7 @@ public class PromotionTests : GameTest
 		PlayerPrefs.SetString("CanShowPromotionBanner", "YES");
 		PlayerPrefs.SetString("Banner1StoreUrl", GetLink.myRatingUrl);
 		PlayerPrefs.SetString("Banner2StoreUrl", "https://promo.example/store/banner2");
+		PlayerPrefs.SetString("PortraitBottomBanner2ImageUrl", "https://promo.example/img/bottom2.png");
 		GoogleMobileAdsDemoScript admob = null;
 		GameObject promotion = null;
 		MoreGamesBanner banner = null;
@@ -107,7 +108,7 @@ public class PromotionTests : GameTest
 		});
 		Host.Frame();
 		Host.Frame();
-		Assert.NotNull(banner.bottomBannerImage.overrideSprite);
+		Assert.Equal(2, banner.bottomBannerImage.overrideSprite.texture.width);
 		banner.Clicked();
 		Assert.Equal("https://promo.example/store/banner2", Host.OpenedUrl);
 		Host.Run(39.8f);

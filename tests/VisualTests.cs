@@ -112,6 +112,7 @@ public class VisualTests : GameTest
 	public void TweensAndRotatorsMoveTurnAndShakeTheirObjects()
 	{
 		GameObject walker = null, slider = null, door = null, shaker = null, fan = null, spinner = null;
+		string[] moms = { "1-asian-mom", "2-black-mom", "3-chinese-mom", "4-english-mom" };
 		Scene(2, () =>
 		{
 			PathNamed("walk", new Vector3(2, 0, 0), new Vector3(2, 2, 0));
@@ -132,10 +133,7 @@ public class VisualTests : GameTest
 			spinner.AddComponent<SampleInfo>();
 			foreach (string mom in new[] { "Asian", "Black", "Chinese", "English" })
 				PathNamed("SinPath" + mom, new Vector3(0, 3, 0), new Vector3(0, 6, 0));
-			Obj("1-asian-mom");
-			Obj("2-black-mom");
-			Obj("3-chinese-mom");
-			Obj("4-english-mom");
+			foreach (string mom in moms) Obj(mom);
 			Add<SelectionScene>("SelectionScene");
 		});
 		Host.Frame();
@@ -151,7 +149,6 @@ public class VisualTests : GameTest
 		Assert.Equal(4.4f, spinner.transform.eulerAngles.y, 1);
 		Assert.True(Within(0.5f, () => door.transform.eulerAngles.x >= 89.99f));
 		Assert.True(Within(1.2f, () => slider.transform.position.x <= 0.01f));
-		string[] moms = { "1-asian-mom", "2-black-mom", "3-chinese-mom", "4-english-mom" };
 		float[] highest = new float[4];
 		for (int frame = 0; frame < 120; frame++)
 		{
