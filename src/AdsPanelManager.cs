@@ -74,7 +74,7 @@ public class AdsPanelManager : MonoBehaviour {
 	}
 
 	public void WatchVideoCaller(){
-		if(GameObject.Find("WatchVideoHandler").activeInHierarchy){
+		if(GameObject.Find("WatchVideoHandler") != null){
 			PlayerPrefs.SetString("ObjectToFind",this.gameObject.name);
 			GameObject.Find("WatchVideoHandler").GetComponent<WatchVieo>().SendMessage("ShowRewardedAd");	
 		}

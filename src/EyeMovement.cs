@@ -26,7 +26,8 @@ public class EyeMovement : MonoBehaviour {
 public float XminClampValue=0.1f, XmaxClampValue=0.5f,YminClampValue=0.1f,YmaxClampValue=0.5f;
    void Update(){
 	UpdateDragRef();
-         // If nothing has been dragged yet, target is still null here.
+         // Until a drag object is set, the pupil stays where it is.
+         if (target == null) return;
          distanceToTarget = target.transform.position - eye.transform.position;
          distanceToTarget = Vector3.ClampMagnitude(distanceToTarget,radius);
 		 finalPupilPosition = eye.transform.position + distanceToTarget;

@@ -15,8 +15,7 @@ public class GenericSoundOnOff : MonoBehaviour {
 	 else{
 			AudioListener.volume = 0;
 			this.gameObject.GetComponent<SpriteRenderer>().sprite = OnOffSprites[1];			
-			// Unlike SoundOnOff, this does not check MFX for null before calling it.
-			ProjectManager.MFX.StopAll();
+			if(ProjectManager.MFX != null){ProjectManager.MFX.StopAll();}
 		}
 	}
 

@@ -106,7 +106,7 @@ public class MiniGame : MonoBehaviour
 
     public void WatchVideoCaller()
     {
-        if (GameObject.Find("WatchVideoHandler").activeInHierarchy)
+        if (GameObject.Find("WatchVideoHandler") != null)
         {
             // Saves the caller's name so the ad handler can find this object after the video.
             PlayerPrefs.SetString("ObjectToFind", this.gameObject.name);

@@ -33,7 +33,7 @@ public class PathPlayer : MonoBehaviour {
 			}
 			else if (toTransform == ToTransform.ScaleFrom)
 			{
-				iTween.ScaleTo(gameObject,iTween.Hash("path", iTweenPath.GetPath(pathName), "time", time, "easeType", EaseType, "loopType", loopType , "delay", delay));
+				iTween.ScaleFrom(gameObject,iTween.Hash("path", iTweenPath.GetPath(pathName), "time", time, "easeType", EaseType, "loopType", loopType , "delay", delay));
 			}
 			else if (toTransform == ToTransform.ScaleTo)
 			{

@@ -125,7 +125,7 @@ public class ProjectManager  {
 		}
 
 		//if gameObject has the Box collider
-		EnableDisableBoxCollider(obj ,value);
+		if(obj != null) EnableDisableBoxCollider(obj ,value);
 
 
 	}

@@ -28,7 +28,7 @@ public class SceneEnded_Asf : MonoBehaviour {
             // A back press leaves almost at once and silences all sound.
             dealyTime = 0.1f;
             ProjectManager.BackButton = true;
-            ProjectManager.MFX.StopAll();
+            if (ProjectManager.MFX != null) ProjectManager.MFX.StopAll();
         }
     
         StartCoroutine(WaitAndLoad());

@@ -58,7 +58,7 @@ public class SoundManager : MonoBehaviour {
 		if (SC.soundClip != null) {
 			SC.soundClip.Play ();
 		}
-		if (isLoop) {
+		if (isLoop && SC.soundClip != null) {
 			SC.soundClip.loop = true;		
 		}
 	}

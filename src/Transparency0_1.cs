@@ -67,7 +67,8 @@ public class Transparency0_1 : MonoBehaviour {
 			CheckAndActivateNextIxon();
 			Destroy (this.gameObject);
 			if (sendMessageOnCompletion) {
-				StartCoroutine (OnCompletion ());		
+				// Run on the target, since this object's coroutines end with it.
+				target.GetComponent<MonoBehaviour> ().StartCoroutine (OnCompletion ());		
 			}
 		}
 	}

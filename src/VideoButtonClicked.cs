@@ -16,9 +16,8 @@ public class VideoButtonClicked : MonoBehaviour {
 			// dialog.
 			GameObject.Find("home").GetComponent<BoxCollider2D>().enabled = false;
 		}
-		// GameObject.Find returns only active objects, so this throws rather than returning false
-		// when the handler is inactive.
-		if (GameObject.Find ("WatchVideoHandler").activeInHierarchy) {
+		// GameObject.Find returns only active objects, so an inactive handler skips this.
+		if (GameObject.Find ("WatchVideoHandler") != null) {
 			GameObject.Find ("WatchVideoHandler").transform.Find("WatchVideoOrBuy").gameObject .SetActive (true);
 			GameObject.Find ("WatchVideoOrBuy").transform.Find("watch video button").GetComponent<tk2dButton>().targetObject = transform.parent.gameObject;
 			GameObject.Find ("WatchVideoOrBuy").transform.Find("watch video button").GetComponent<tk2dButton>().viewCamera = Camera.main;

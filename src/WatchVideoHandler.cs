@@ -48,7 +48,7 @@ public class WatchVideoHandler : MonoBehaviour {
     }
 
     public void WatchVideoCaller() {
-        if (GameObject.Find("WatchVideoHandler").activeInHierarchy)
+        if (GameObject.Find("WatchVideoHandler") != null)
         {
             PlayerPrefs.SetString("ObjectToFind", gameObject.name);
             GameObject.Find("WatchVideoHandler").GetComponent<WatchVieo>().SendMessage("ShowRewardedAd");

@@ -15,12 +15,10 @@ public class WatchVideoHandlerUtility : MonoBehaviour {
 			if (!hasVideoWatched ()) {
 				if (gameObject.GetComponent<BoxCollider2D>() != null)
 					gameObject.GetComponent<BoxCollider2D>().enabled = false;
-				// The check looks at this object and its ancestors, but only the direct parent is
-				// changed, so a component found higher up makes this throw.
 				if (gameObject.GetComponentInParent<iTween>() != null)
-					transform.parent.GetComponent<iTween>().enabled = false;
+					gameObject.GetComponentInParent<iTween>().enabled = false;
 				if (gameObject.GetComponentInParent<iTweenScaleHelper>() != null)
-					transform.parent.GetComponent<iTweenScaleHelper>().enabled = false;
+					gameObject.GetComponentInParent<iTweenScaleHelper>().enabled = false;
 				if (gameObject.GetComponent<tk2dButton>() != null)
 					gameObject.GetComponent<tk2dButton>().enabled = false;
 				// handIndicator must carry a Renderer when it is assigned.
@@ -60,7 +58,7 @@ public class WatchVideoHandlerUtility : MonoBehaviour {
 	}
 	public void WatchVideoCaller()
 	{
-		if (GameObject.Find ("WatchVideoHandler").activeInHierarchy) {
+		if (GameObject.Find ("WatchVideoHandler") != null) {
 
 			PlayerPrefs.SetString ("ObjectToFind", gameObject.name);
 			GameObject.Find ("WatchVideoHandler").GetComponent<WatchVieo>().SendMessage("ShowRewardedAd");
@@ -84,9 +82,9 @@ public class WatchVideoHandlerUtility : MonoBehaviour {
 		if (GetComponent<BoxCollider2D> () != null)
 			GetComponent<BoxCollider2D>().enabled = true;
 		if (gameObject.GetComponentInParent<iTween>() != null)
-			transform.parent.GetComponent<iTween>().enabled = true;
+			gameObject.GetComponentInParent<iTween>().enabled = true;
 		if (gameObject.GetComponentInParent<iTweenScaleHelper>() != null)
-			transform.parent.GetComponent<iTweenScaleHelper>().enabled = true;
+			gameObject.GetComponentInParent<iTweenScaleHelper>().enabled = true;
 		if (gameObject.GetComponent<tk2dButton>() != null)
 			gameObject.GetComponent<tk2dButton>().enabled = true;
 		if (handIndicator != null)

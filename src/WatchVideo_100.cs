@@ -42,7 +42,7 @@ public class WatchVideo_100 : MonoBehaviour
 	}
 
 	public void WatchVideoCaller(){
-		if(GameObject.Find("WatchVideoHandler").activeInHierarchy){
+		if(GameObject.Find("WatchVideoHandler") != null){
 			Debug.LogError("WatchVideoCaller");
 			// The ad handler reads "ObjectToFind" to know which object to notify after the video.
 			PlayerPrefs.SetString("ObjectToFind",this.gameObject.name);

@@ -91,10 +91,13 @@ public class bottleDraging : MonoBehaviour {
 					if(detectCollisionWithThisObject.GetComponent<Collider2D>().bounds.Intersects(gameObject.GetComponent<Collider2D>().bounds))
 					{
 						// With detected cleared, the Ended branch below is skipped for this touch,
-						// and isColide stays true until a later drag ends.
+						// so the drag's end is sent here; isColide stays true until a later drag ends.
 						detected = false;
 						isColide = true;
 						detectCollisionWithThisObject.SendMessage(messageNameOnCollision);
+						SendMessageOnUp();
+						if(particle!=null) particle.Stop();
+						if(particleSound!=null) particleSound.Stop();
 					}
 				}
             }

@@ -23,6 +23,7 @@ public class TreatmentTests : GameTest
 			bottleDraging drag = tool.AddComponent<bottleDraging>();
 			drag.detectCollisionWithThisObject = mouth;
 			drag.messageNameOnCollision = "NextObjectActivateCall";
+			drag.particle = Add<ParticleSystem>("spray");
 			mouth.AddComponent<PlaySoundofObject>().soundName = SoundName.breath;
 			NexTObjectToActivate step = mouth.AddComponent<NexTObjectToActivate>();
 			step.CurrentObjectOff = tool;
@@ -32,7 +33,7 @@ public class TreatmentTests : GameTest
 		Host.Frame();
 		Assert.True(Playing(SoundName.breath));
 		Host.Drag(new Vector2(-3, -3), new Vector2(0, 1));
-		Assert.False(tool.activeSelf);
+		Assert.False(tool.activeSelf || tool.GetComponent<bottleDraging>().particle.isPlaying);
 		Assert.True(next.activeSelf && hand.activeSelf);
 		Assert.False(Playing(SoundName.breath));
 		Assert.True(Playing(SoundName.sprinkle));
@@ -58,6 +59,7 @@ public class TreatmentTests : GameTest
 			drag.dontDetectCollision = true;
 			drag.particle = Add<ParticleSystem>("fluff");
 			drag.clampValues = true;
+			drag.enabled = false;
 			drag.SendMessageOnMouseDown = drag.SendMessageOnMouseUp = true;
 			drag.targetMouseUpDown = cotton;
 			drag.messageNameDown = "ChangeSpriteCotton";
@@ -68,6 +70,9 @@ public class TreatmentTests : GameTest
 			eye.XmaxClampValue = eye.YmaxClampValue = 9;
 			pupil = eye.gameObject;
 		});
+		Host.Frame();
+		Assert.Empty(Host.Exceptions);
+		drag.enabled = true;
 		Host.Frame();
 		SpriteRenderer sprite = drag.GetComponent<SpriteRenderer>();
 		Host.Touch(new Vector2(0.3f, 0.3f), TouchPhase.Began);
@@ -246,6 +251,8 @@ public class TreatmentTests : GameTest
 			sponge.AddComponent<Rigidbody2D>();
 			bar = Obj("bar");
 			bar.transform.localScale = new Vector3(1, 0, 1);
+			bar.AddComponent<SpriteRenderer>();
+			bar.AddComponent<SpriteOnOff>().OnOffOnClick = true;
 			GameObject laserDust = Obj("Laser_Dust");
 			for (int i = 0; i < 3; i++)
 			{
@@ -259,6 +266,9 @@ public class TreatmentTests : GameTest
 				fade.checkCollisionWith = "sponge";
 				fade.hasBarController = true;
 				fade.barController = bar;
+				fade.sendMessageOnCompletion = true;
+				fade.target = bar;
+				fade.message = "OnClickSpriteOnOff";
 			}
 			for (int i = 3; i < 5; i++)
 			{
@@ -288,6 +298,8 @@ public class TreatmentTests : GameTest
 		Wipe(0);
 		Assert.True(dust[0] == null);
 		Assert.False(nextIcon.activeSelf);
+		Host.Run(0.5f);
+		Assert.False(bar.GetComponent<SpriteRenderer>().enabled);
 		Wipe(1);
 		Wipe(1);
 		Host.Frame();

@@ -34,6 +34,7 @@ public class iTween : MonoBehaviour
 	public static void MoveFrom(GameObject target, Hashtable args) { Launch(target, args, Kind.Position, false, true); }
 	public static void MoveBy(GameObject target, Hashtable args) { Launch(target, args, Kind.Position, true, false); }
 	public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Scale, false, false); }
+	public static void ScaleFrom(GameObject target, Hashtable args) { Launch(target, args, Kind.Scale, false, true); }
 	public static void RotateTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Rotation, false, false); }
 	public static void RotateFrom(GameObject target, Hashtable args) { Launch(target, args, Kind.Rotation, false, true); }
 	/// <summary>Amounts are full turns.</summary>
