@@ -21,10 +21,6 @@ public class InAppBtn : MonoBehaviour
 		private string _label = string.Empty;
 		private bool _isInitialized;
 		private Inventory _inventory;
-		/// <summary>
-		/// Never read or written here.
-		/// </summary>
-		static Dictionary<string, int> tr;
 	
 		/// <summary>
 		/// Handlers are bound while enabled and unbound on disable so none stay subscribed after

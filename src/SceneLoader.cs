@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using System.Collections.Generic;
 
 
 
@@ -12,7 +11,6 @@ public class SceneLoader {
 	public SceneToLoad sceneToLoad;
 	public SceneToLoad currentScene;
 	public SceneToLoad lastScene;
-	static Dictionary<string,int> iu  ;
 
 	public static void LoadScene (SceneToLoad loadThisScene)
 	{

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class WhichItem : MonoBehaviour {
 
@@ -43,6 +42,4 @@ public class WhichItem : MonoBehaviour {
 
 		}
 	}
-
-	static Dictionary<string,int> iv;
 }
