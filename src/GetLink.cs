@@ -52,7 +52,7 @@ public class GetLink : MonoBehaviour {
 		}
 	}
 
-	Dictionary<string, string> ratingDictionary = new Dictionary<string, string>();
+	Dictionary<string, string> configDictionary = new Dictionary<string, string>();
 	IEnumerator GetUrl(string url){
 		www = new WWW (url);
 		yield return www;
@@ -60,10 +60,10 @@ public class GetLink : MonoBehaviour {
 		// stored.
 		if (string.IsNullOrEmpty (www.error)) {
 			//Load ads urls
-			ratingDictionary = manipulateXMLString (www.text);
-			PlayerPrefs.SetString ("SwapBanners", ratingDictionary ["SwapBanners"].ToString ());
-			PlayerPrefs.SetString ("CanshowPromotionIcons", ratingDictionary ["CanshowPromotionIcons"].ToString ());
-			PlayerPrefs.SetString ("CanShowPromotionBanner", ratingDictionary ["CanShowPromotionBanner"].ToString ());
+			configDictionary = manipulateXMLString (www.text);
+			PlayerPrefs.SetString ("SwapBanners", configDictionary ["SwapBanners"].ToString ());
+			PlayerPrefs.SetString ("CanshowPromotionIcons", configDictionary ["CanshowPromotionIcons"].ToString ());
+			PlayerPrefs.SetString ("CanShowPromotionBanner", configDictionary ["CanShowPromotionBanner"].ToString ());
 			switch(ResolutionTypeName){
 			case ResolutionType.Portrait:
 				{		
@@ -90,7 +90,7 @@ public class GetLink : MonoBehaviour {
 		
 	private void Links(string before , int count , string after){
 		for (int i = 1; i <= count; i++) {		
-			PlayerPrefs.SetString (before + i + after, ratingDictionary [before + i + after].ToString ());
+			PlayerPrefs.SetString (before + i + after, configDictionary [before + i + after].ToString ());
 		}
 	}
 	/// <summary>
@@ -121,11 +121,11 @@ public class GetLink : MonoBehaviour {
 				// cut at the first "</".
 				if (currentWord.Contains ("</dict>")) {					
 					int foundResIndex = currentWord.IndexOf ("</");
-					string realKey = currentWord;
+					string realValue = currentWord;
 					if (foundResIndex > 0) {						
-						realKey = realKey.Substring (0, foundResIndex);
-						realKey = realKey.Trim();
-						listOfValues.Add (realKey);
+						realValue = realValue.Substring (0, foundResIndex);
+						realValue = realValue.Trim();
+						listOfValues.Add (realValue);
 					}					
 				} else {
 					newValue = currentWord.Replace ("</string>", string.Empty);
@@ -137,11 +137,11 @@ public class GetLink : MonoBehaviour {
 			{
 				if(currentWord.Contains("</dict>")){
 					int foundResIndex = currentWord.IndexOf ("</");
-					string realKey = currentWord;
+					string realValue = currentWord;
 					if (foundResIndex > 0) {						
-						realKey = realKey.Substring (0, foundResIndex);
-						realKey = realKey.Trim();
-						listOfValues.Add (realKey);
+						realValue = realValue.Substring (0, foundResIndex);
+						realValue = realValue.Trim();
+						listOfValues.Add (realValue);
 					}
 				}else {
 					newValue = currentWord.Replace ("</integer>", string.Empty);

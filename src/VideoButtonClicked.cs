@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class VideoButtonClicked : MonoBehaviour {
-	Vector3 buyButton = new Vector3(0f,0f,-10f);
+	Vector3 cameraHomePosition = new Vector3(0f,0f,-10f);
 
 	/// <summary>
 	/// Moves the camera to the dialog area and points the watch-video button at this button's
@@ -30,7 +30,7 @@ public class VideoButtonClicked : MonoBehaviour {
 		{
 			GameObject.Find("home").GetComponent<BoxCollider2D>().enabled = true;
 		}
-		Camera.main.transform.position = buyButton;
+		Camera.main.transform.position = cameraHomePosition;
 		gameObject.transform.parent.gameObject.SetActive (false);
 	}
 }
