@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using ChartboostSDK;
 using Xunit;
 
-/// <summary>Jobs 10-12: rewarded videos, interstitials and purchases.</summary>
+/// <summary>Rewarded videos, interstitials and purchases.</summary>
 public class AdTests : GameTest
 {
 	[Fact]

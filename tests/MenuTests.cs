@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 1-3: start-up, main menu and sound.</summary>
+/// <summary>Start-up, main menu and sound.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 13: the promotion config and banners.</summary>
+/// <summary>The promotion config and banners.</summary>
 public class PromotionTests : GameTest
 {
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 4 and 14: mom, baby and stage selection, and the dialogs.</summary>
+/// <summary>Mom, baby and stage selection, and the dialogs.</summary>
 public class SelectionTests : GameTest
 {
 	static GameObject[] Objects(string name, int count, bool active = false)

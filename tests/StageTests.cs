@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 5-7 and 9: stage locks, stage loading, the mini-game gate and the stage's end.</summary>
+/// <summary>Stage locks, stage loading, the mini-game gate and the stage's end.</summary>
 public class StageTests : GameTest
 {
 	[Theory]

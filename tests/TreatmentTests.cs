@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 8: the treatment steps.</summary>
+/// <summary>The treatment steps.</summary>
 public class TreatmentTests : GameTest
 {
 	[Fact]

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 15: the visual behaviours.</summary>
+/// <summary>The visual behaviours.</summary>
 public class VisualTests : GameTest
 {
 	/// <summary>Runs frames until the condition holds; false if it does not within the time.</summary>
